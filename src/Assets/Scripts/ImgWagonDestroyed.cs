@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ImgWagonDestroyed : MonoBehaviour
+{
+	public void Disable () {
+		Destroy (gameObject);
+	}
+}

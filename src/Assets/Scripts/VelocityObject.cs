@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class VelocityObject : MonoBehaviour {
+
+    public bool isIncrese;
+    SpeedController speedCtrl;
+
+    void Start()
+    {
+        GameObject speedController = GameObject.FindGameObjectWithTag("GC");
+        speedCtrl = speedController.GetComponent<SpeedController>();
+    }
+
+    void Disable()
+    {
+        gameObject.SetActive(false);
+    }
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.CompareTag("Player"))
+        {
+            this.GetComponent<AudioSource>().Play();
+            speedCtrl.IncreasePlayerSpeed(isIncrese);
+            other.GetComponent<PlayerControll>().PitchAudioEngine(isIncrese);
+        }
+        else if (other.CompareTag("Left"))
+        {
+            Disable();
+        }
+    }
+}
