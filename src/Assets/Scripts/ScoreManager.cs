@@ -41,6 +41,7 @@ public class ScoreManager : MonoBehaviour {
 		isPlaying = true;
 
 		StartCoroutine (RefreshScore ());
+		StartCoroutine (RefreshPlayerPrefs ());
 
 		highScore = PlayerPrefs.GetInt ("HighScore");
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
+using static GameManager;
 
 public class UIManager : MonoBehaviour
 {
