@@ -15,12 +15,22 @@ public abstract class Game
     {
         Console.SetOut(output);
         Scenes.Add();
+        UnityEngine.Random.InitState(7);
     }
 
     protected static void Load(string scene)
     {
         SceneManager.LoadScene(scene);
         Engine.Frame();
+    }
+
+    // The level after its first frames, with the spawner off unless a test wants its enemies.
+    protected static void Level(bool spawning = false)
+    {
+        Load("level");
+        Run(0.1f);
+        Pickups = Find<SpawnAndPolling>().prefabs;
+        GameObject.Find("Spawner").SetActive(spawning);
     }
 
     protected static void Run(float seconds)
@@ -32,4 +42,16 @@ public abstract class Game
     {
         return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
     }
+
+    protected static GameObject Place(GameObject prefab, Vector3 position)
+    {
+        return UnityEngine.Object.Instantiate(prefab, position, Quaternion.identity);
+    }
+
+    protected static GameObject Car
+    {
+        get { return GameObject.FindGameObjectWithTag("Player"); }
+    }
+
+    protected static GameObject[] Pickups { get; private set; }
 }
