@@ -181,7 +181,7 @@ public static class Scenes
         {
             Collect<CollectSpell>("SpellPickup", prefabs), Collect<CollectBag>("BagPickup", prefabs),
             Dementor(prefabs), Owl(prefabs), Speed("Faster", prefabs, true), Pixie(prefabs),
-            RepairPickup(prefabs), Speed("Slower", prefabs, false)
+            Collect<CollectRepairWagon>("RepairPickup", prefabs), Speed("Slower", prefabs, false)
         };
 
         GameObject foregrounds = Make("ForeGrounds", null, 11, 0);
@@ -290,14 +290,6 @@ public static class Scenes
     {
         GameObject go = Pooled(name, prefabs, "Untagged", true);
         go.AddComponent<T>();
-        Make("Sprite", go.transform).AddComponent<SpriteRenderer>();
-        return go;
-    }
-
-    static GameObject RepairPickup(Transform prefabs)
-    {
-        GameObject go = Pooled("RepairPickup", prefabs, "Untagged", true);
-        go.AddComponent<CollectRepairWagon>();
         go.AddComponent<SpriteRenderer>();
         return go;
     }

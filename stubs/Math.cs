@@ -38,11 +38,6 @@ namespace UnityEngine
         {
             return new Vector2(v.x, v.y);
         }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ")";
-        }
     }
 
     public struct Vector3
@@ -55,8 +50,6 @@ namespace UnityEngine
             this.y = y;
             this.z = z;
         }
-
-        public Vector3(float x, float y) : this(x, y, 0) { }
 
         public static Vector3 right
         {
@@ -92,11 +85,6 @@ namespace UnityEngine
         {
             Vector3 d = a - b;
             return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")";
         }
     }
 
