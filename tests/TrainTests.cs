@@ -130,11 +130,12 @@ public class TrainTests : Game
         Assert.Null(Find<DementadorTrem>());
         Run(6);
         Assert.Equal("1", ui.stage.text);
-        Assert.True(Enumerable.Range(0, 12).Any(i =>
+        bool[] onOuterLane = Enumerable.Range(0, 12).Select(i =>
         {
             Run(0.5f);
             return new[] { -1.5f, 3.5f }.Any(lane => System.Math.Abs(boss.transform.position.y - lane) < 0.2f);
-        }));
+        }).ToArray();
+        Assert.Contains(true, onOuterLane);
         Assert.True(Find<FireBoss>().transform.position.x < boss.transform.position.x);
 
         ScoreManager score = Find<ScoreManager>();
