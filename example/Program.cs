@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -8,6 +9,13 @@ using UnityEngine.SceneManagement;
 // that the screen has, and prints the screen as its UI objects show it.
 public static class Program
 {
+    // What the car can meet or shoot, listed on the screen when the camera sees it.
+    static readonly Type[] Meetable =
+    {
+        typeof(CorujaObj), typeof(DementadorObject), typeof(DiabreteObj), typeof(CollectSpell), typeof(CollectBag),
+        typeof(CollectRepairWagon), typeof(VelocityObject), typeof(Boss01), typeof(FireBoss), typeof(RewardObj)
+    };
+
     public static void Main(string[] args)
     {
         if (args.Length > 0)
@@ -103,6 +111,52 @@ public static class Program
         return go.activeInHierarchy ? "shown" : "hidden";
     }
 
+    static string Lane(float y, Boundary boundary)
+    {
+        return y < (boundary.yMin + boundary.yMid) / 2 ? "bottom" : y < (boundary.yMid + boundary.yMax) / 2 ? "middle" : "top";
+    }
+
+    static string Distance(Transform target, Transform car)
+    {
+        float distance = target.position.x - car.position.x;
+        return (distance >= 0 ? "+" : "") + distance.ToString("0.0", CultureInfo.InvariantCulture);
+    }
+
+    static bool InView(MonoBehaviour script)
+    {
+        float x = Camera.main.WorldToViewportPoint(script.transform.position).x;
+        return Array.IndexOf(Meetable, script.GetType()) >= 0 && x >= 0 && x <= 1;
+    }
+
+    static string Ahead(PlayerControll player)
+    {
+        Transform car = player.transform;
+        string[] seen = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().Where(InView)
+            .OrderBy(script => Math.Abs(script.transform.position.x - car.position.x))
+            .Select(script => script.name.Replace("(Clone)", "") + " " + Lane(script.transform.position.y, player.boundary) + " " + Distance(script.transform, car))
+            .ToArray();
+        return seen.Length > 0 ? string.Join(" | ", seen) : "nothing";
+    }
+
+    static string Wagon(WagonControll wagon, Transform car)
+    {
+        string shown = Distance(wagon.transform, car) + (wagon.GetComponentInChildren<DementadorTrem>() != null ? " dementor" : "");
+        if (wagon.GetComponentInChildren<ImgWagonDestroyed>() != null)
+        {
+            return shown + " lost";
+        }
+        int broken = 0;
+        for (int i = 0; i < wagon.transform.childCount; i++)
+        {
+            SpriteRenderer cabin = wagon.transform.GetChild(i).GetComponent<SpriteRenderer>();
+            if (cabin.enabled && cabin.sprite == wagon.spriteBroke)
+            {
+                broken++;
+            }
+        }
+        return shown + " " + broken + " broken";
+    }
+
     public static string Screen()
     {
         TitleControll title = Find<TitleControll>();
@@ -114,8 +168,7 @@ public static class Program
         }
         UIManager ui = Find<UIManager>();
         PlayerControll player = Find<PlayerControll>();
-        float y = player.transform.position.y;
-        string lane = y < (player.boundary.yMin + player.boundary.yMid) / 2 ? "bottom" : y < (player.boundary.yMid + player.boundary.yMax) / 2 ? "middle" : "top";
+        string lane = Lane(player.transform.position.y, player.boundary);
         string attack = ui.leftAtack.activeSelf ? "left" : ui.rightAtack.activeSelf ? "right" : "none";
         string screen = "[level] " + GameManager.instance.gameState + " | score " + ui.textScore.text + " | high score " + ui.textHighScore.text
             + " | dementors " + ui.dementorsDead.text + " | stage " + ui.stage.text
@@ -136,6 +189,7 @@ public static class Program
             screen += "\n  " + ui.reasonOfDeath.text + " | score " + ui.textScoreFinal.text + " | high score " + ui.textHighScoreFinal.text
                 + " | dementors " + ui.textDementorsDeadFinal.text + " | stage " + ui.txtStageFinal.text;
         }
-        return screen;
+        WagonControll[] wagons = UnityEngine.Object.FindObjectsOfType<WagonControll>();
+        return screen + "\n  ahead: " + Ahead(player) + "\n  train: " + string.Join(" | ", wagons.Select(wagon => Wagon(wagon, player.transform)));
     }
 }
