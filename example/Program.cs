@@ -125,13 +125,14 @@ public static class Program
     static bool InView(MonoBehaviour script)
     {
         float x = Camera.main.WorldToViewportPoint(script.transform.position).x;
-        return Array.IndexOf(Meetable, script.GetType()) >= 0 && x >= 0 && x <= 1;
+        return x >= 0 && x <= 1;
     }
 
     static string Ahead(PlayerControll player)
     {
         Transform car = player.transform;
-        string[] seen = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().Where(InView)
+        string[] seen = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
+            .Where(script => Array.IndexOf(Meetable, script.GetType()) >= 0 && InView(script))
             .OrderBy(script => Math.Abs(script.transform.position.x - car.position.x))
             .Select(script => script.name.Replace("(Clone)", "") + " " + Lane(script.transform.position.y, player.boundary) + " " + Distance(script.transform, car))
             .ToArray();
