@@ -175,11 +175,11 @@ namespace UnityEngine
             routines.RemoveAll(c => c.owner == null);
         }
 
-        internal static void StopRoutines(MonoBehaviour owner, bool invokes)
+        internal static void StopRoutines(MonoBehaviour owner, bool invokes, string name = null)
         {
             foreach (Coroutine coroutine in routines)
             {
-                if (coroutine.owner == (object)owner && (invokes || !coroutine.invoke))
+                if (coroutine.owner == (object)owner && (invokes || !coroutine.invoke) && (name == null || coroutine.name == name))
                 {
                     coroutine.owner = null;
                 }

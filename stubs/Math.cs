@@ -14,6 +14,11 @@ namespace UnityEngine
             this.y = y;
         }
 
+        public static Vector2 zero
+        {
+            get { return new Vector2(); }
+        }
+
         public static float Distance(Vector2 a, Vector2 b)
         {
             return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));

@@ -114,7 +114,7 @@ public class PlayTests : Game
         Assert.Equal(1, score.DeadDementors);
         Assert.InRange(score.Score - before, 100, 103);
         before = score.Score;
-        Place(Pickups[5], Car.transform.position + new Vector3(6, 0, 0));
+        GameObject pixie = Place(Pickups[5], Car.transform.position + new Vector3(6, 0, 0));
         Find<PlayerControll>().FireFront();
         Run(1);
         Assert.InRange(score.Score - before, 70, 73);
@@ -129,5 +129,8 @@ public class PlayTests : Game
         Assert.True(ui.joystick.activeSelf);
         Assert.False(Find<PlayerControll>().harry.activeSelf);
         Assert.Equal(GameManager.GameState.PLAYING, GameManager.instance.gameState);
+        pixie.SetActive(true);
+        Run(0.3f);
+        Assert.Equal(1, pixie.transform.position.y, 2);
     }
 }

@@ -118,6 +118,7 @@ public class TrainTests : Game
         GameManager gm = GameManager.instance;
         UIManager ui = Find<UIManager>();
         SpawnFire fire = Find<PlayerControll>().fire;
+        Assert.Equal(new Color(0.2f, 0.3f, 0.6f, 1), Camera.main.backgroundColor);
         Find<BossController>().StartBoss();
         Run(4.8f);
         Assert.Null(Find<Boss01>());
@@ -146,6 +147,7 @@ public class TrainTests : Game
             Run(0.1f);
             Assert.Equal(5 - hits, ui.sliderBoss.value);
         }
+        Place(fire.prefabSpell, boss.transform.position);
         Run(0.5f);
         Assert.InRange(score.Score - before, 500, 503);
         Assert.Null(Find<HealthBoss>());
@@ -153,6 +155,17 @@ public class TrainTests : Game
         Assert.False(gm.IsBoss);
         Assert.NotNull(Find<RewardObj>());
         Assert.NotNull(Find<DementadorTrem>());
+
+        WagonControll wagon = Find<LocomotiveCtrl>().GetWagonAtackPos.GetComponent<WagonControll>();
+        Find<BossController>().StartBoss();
+        Run(5.2f);
+        for (int hits = 1; hits <= 5; hits++)
+        {
+            Place(fire.prefabSpell, Find<Boss01>().transform.position);
+            Run(0.1f);
+        }
+        Run(6);
+        Assert.Empty(Broken(wagon));
 
         Find<BossController>().StartBoss();
         Run(11);

@@ -40,7 +40,7 @@ public class BossController : MonoBehaviour {
 		if (isChangeColorBG) {
 			_camera.backgroundColor = Color.Lerp (_camera.backgroundColor, bossColor, 0.7f * Time.deltaTime);
 		} else {
-			_camera.backgroundColor = Color.Lerp (camColor, bossColor, 1f * Time.deltaTime);
+			_camera.backgroundColor = Color.Lerp (_camera.backgroundColor, camColor, 1f * Time.deltaTime);
 		}
 
 		if (isStartAnim && currentBoss != null) {

@@ -104,6 +104,7 @@ public class DiabreteObj : MonoBehaviour {
         yield return new WaitForSeconds(1.5F);
         transform.position = startPosition;
         transform.rotation = startRotation;
+        GetComponent<Rigidbody2D>().velocity = Vector2.zero;
         isTranslate = true;
         Disable();
     }

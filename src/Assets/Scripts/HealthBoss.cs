@@ -51,7 +51,7 @@ public class HealthBoss : MonoBehaviour {
         UI.SetSliderBoss(quant);
         //Verifica se chegou a 0 envia no pontuação e chama o Disable 
         //deixando um tempo no efeito de explosão
-        if (health <= 0)
+        if (health == 0)
         {
             GM.SetScore(Boss01Value, transform);
             Invoke("Disable", 0.4f);

@@ -50,7 +50,7 @@ public class WagonControll : MonoBehaviour
         dementador.transform.SetParent(currentCabin);
         dementador.transform.position = currentCabin.position;
         dementador.SetActive(true);
-        StartCoroutine(TimeToBrokecabin());
+        StartCoroutine("TimeToBrokecabin");
     }
 
     void Update()
@@ -63,7 +63,7 @@ public class WagonControll : MonoBehaviour
                 lerpMove = false;
                 if (!GM.IsBoss)
                 {
-                    StartCoroutine(TimeToBrokecabin());
+                    StartCoroutine("TimeToBrokecabin");
                 }
                 else
                 {
@@ -163,6 +163,7 @@ public class WagonControll : MonoBehaviour
     public void PauseAtack()
     {
         dementador.SetActive(false);
+        StopCoroutine("TimeToBrokecabin");
     }
 
     void OnTriggerEnter2D(Collider2D coll)
