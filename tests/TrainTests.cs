@@ -156,7 +156,7 @@ public class TrainTests : Game
         Assert.NotNull(Find<RewardObj>());
         Assert.NotNull(Find<DementadorTrem>());
 
-        WagonControll wagon = Find<LocomotiveCtrl>().GetWagonAtackPos.GetComponent<WagonControll>();
+        WagonControll wagon = Attacked();
         Find<BossController>().StartBoss();
         Run(5.2f);
         for (int hits = 1; hits <= 5; hits++)
