@@ -70,9 +70,7 @@ public class BossController : MonoBehaviour {
 	}
 
 	private WagonControll GetWagon () {
-		Transform wagon = locomotiveCtrl.GetComponent<LocomotiveCtrl> ().GetWagonAtackPos;
-		WagonControll _wagonControll = wagon.GetComponent<WagonControll> ();
-
-		return _wagonControll;
+		Transform wagon = locomotiveCtrl.GetWagonAtackPos;
+		return wagon.GetComponent<WagonControll> ();
 	}
 }

@@ -22,7 +22,7 @@ public class DiabreteObj : MonoBehaviour {
     {
         //Pega os valores iniciais de rotação e posição para caso ele fique invisivel a varivel startPosition
         //seta o valor exato de quando ele iniciou
-        startPosition = new Vector3(transform.position.x,transform.position.y,transform.position.z);
+        startPosition = transform.position;
         startRotation = transform.rotation;
 
     }

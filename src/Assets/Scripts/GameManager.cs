@@ -69,7 +69,7 @@ public class GameManager : MonoBehaviour
     public float DistanceCarTrain()
     {
         Vector2 myCarPos = new Vector2(car.position.x, centerOfLocomotive.position.y);
-        Vector2 myTrainPos = new Vector2(centerOfLocomotive.transform.position.x, centerOfLocomotive.position.y);
+        Vector2 myTrainPos = new Vector2(centerOfLocomotive.position.x, centerOfLocomotive.position.y);
         float side = 0f;
 
         if (myCarPos.x < myTrainPos.x)
@@ -112,7 +112,7 @@ public class GameManager : MonoBehaviour
     public float DistanceCarTrainAudio()
     {
         Vector2 myCarPos = new Vector2(car.position.x, chamineTrain.position.y);
-        Vector2 myTrainPos = new Vector2(chamineTrain.transform.position.x, chamineTrain.position.y);
+        Vector2 myTrainPos = new Vector2(chamineTrain.position.x, chamineTrain.position.y);
         float side = 0f;
 
         if (myCarPos.x < myTrainPos.x)
@@ -168,15 +168,13 @@ public class GameManager : MonoBehaviour
 
     public void SetScore(int value, Transform location)
     {
-        int scorer = scoreManager.Score + value;
-        scoreManager.Score = scorer;
+        scoreManager.Score += value;
         ShowPopupTextScore(value, location);
     }
 
     public void SetHighScore(int value)
     {
-        int highScore = scoreManager.HighScore + value;
-        scoreManager.HighScore = highScore;
+        scoreManager.HighScore += value;
     }
 
     public void SetDeadDementors()

@@ -33,7 +33,7 @@ public class SpawnAndPolling : MonoBehaviour {
 		for (int i = 0; i < prefabs.Length; i++) 
 		{
 			for (int j = 0; j < numOfObjects; j++) {
-				GameObject g = (GameObject)Instantiate (prefabs[i], transform.position, Quaternion.identity);
+				GameObject g = Instantiate (prefabs[i], transform.position, Quaternion.identity);
 				g.SetActive (false);
 				matrixPrefabs [i, j] = g;
 				matrixPrefabs [i, j].transform.SetParent (transform);

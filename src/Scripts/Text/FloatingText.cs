@@ -13,7 +13,7 @@ public class FloatingText : MonoBehaviour
 
 	void Disable()
 	{
-		GameManager.instance.AddPopupTextScore (GetComponent<FloatingText> ());
+		GameManager.instance.AddPopupTextScore (this);
 		gameObject.SetActive (false);
 	}
 }

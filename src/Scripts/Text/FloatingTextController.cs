@@ -31,9 +31,7 @@ public class FloatingTextController : MonoBehaviour
 		if (popupTextFila.Count > 0 && location != null) 
 		{
 			FloatingText instance = popupTextFila.Dequeue();
-			Vector2 vectorPos; 
-
-			vectorPos = Camera.main.WorldToScreenPoint (location.position);
+			Vector2 vectorPos = Camera.main.WorldToScreenPoint (location.position);
 			instance.transform.position = vectorPos;
 			instance.gameObject.SetActive (true);
 			instance.SetText (text);

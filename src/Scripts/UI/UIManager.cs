@@ -134,7 +134,7 @@ public class UIManager : MonoBehaviour
 		while (isWarningDistance && isRefresh) 
 		{
 			yield return new WaitForSeconds (.4F);
-			handleCar.enabled = !handleCar.IsActive ();;
+			handleCar.enabled = !handleCar.IsActive ();
 		}
 		handleCar.enabled = true;
 		handleCar.color = currentColor;

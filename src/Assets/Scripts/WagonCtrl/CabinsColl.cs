@@ -9,7 +9,7 @@ public class CabinsColl : MonoBehaviour
         if (coll.CompareTag("RepairTrain"))
         {
             WagonControll wagMng = GetComponentInParent<WagonControll>();
-            wagMng.RenewCabin(gameObject.transform, scoreValue);
+            wagMng.RenewCabin(transform, scoreValue);
         }
     }
 }

@@ -63,7 +63,7 @@ public class LocomotiveCtrl : MonoBehaviour
 
     public void WagonDestroyed(GameObject wag)
     {
-        GameObject wagSprDes = (GameObject)Instantiate(destroyedWagonSprite, wag.transform, false);
+        Instantiate(destroyedWagonSprite, wag.transform, false);
         wagons.Remove(wag);
 
         if (wagons.Count > 0)

@@ -44,7 +44,7 @@ public class WagonControll : MonoBehaviour
 
     void StartAtack()
     {
-        dementador = (GameObject)Instantiate(prefabDementador);
+        dementador = Instantiate(prefabDementador);
         dementador.SetActive(false);
         RandCabin();
         dementador.transform.SetParent(currentCabin);
@@ -170,7 +170,6 @@ public class WagonControll : MonoBehaviour
     {
         if (!locomotiveCtrl.WagonIslive(gameObject) && coll.CompareTag("PhilosofalStone"))
         { 
-            LocomotiveCtrl locomotiveCtrl = GetComponentInParent<LocomotiveCtrl>();
             locomotiveCtrl.RestartWagon(gameObject);
             ImgWagonDestroyed imgDes = GetComponentInChildren<ImgWagonDestroyed>();
             imgDes.Disable();
