@@ -132,8 +132,8 @@ public class GameManager : MonoBehaviour
     public void SetAudioTrainPosition()
     {
         LocomotiveCtrl locomotiveCtrl = locomotive.GetComponent<LocomotiveCtrl>();
-        Vector3 screePos = cameraMain.WorldToViewportPoint(chamineTrain.position);
-        bool onScreen = screePos.z > 0 && screePos.x > 0 && screePos.x < 1 && screePos.y > 0 && screePos.y < 1;
+        Vector3 screenPos = cameraMain.WorldToViewportPoint(chamineTrain.position);
+        bool onScreen = screenPos.z > 0 && screenPos.x > 0 && screenPos.x < 1 && screenPos.y > 0 && screenPos.y < 1;
 
         if (onScreen)
         {

@@ -14,7 +14,7 @@ public class LocomotiveCtrl : MonoBehaviour
     public AudioSource audioChamine;
     public Values values;
     float rateVolume = 0.005f;
-    float aux;
+    float lastDist;
     bool apitarChamine;
 
     public Transform GetWagonAtackPos
@@ -105,33 +105,33 @@ public class LocomotiveCtrl : MonoBehaviour
 
         if (dist < 0)
         {
-            if (dist < aux)
+            if (dist < lastDist)
             {
-                aux = dist;
+                lastDist = dist;
                 audioSource.volume -= rateVolume;
             }
             else
             {
-                aux = dist;
+                lastDist = dist;
                 audioSource.volume += rateVolume;
             }
         }
         else if (dist > 0)
         {
-            if (dist > aux)
+            if (dist > lastDist)
             {
-                aux = dist;
+                lastDist = dist;
                 audioSource.volume -= rateVolume;
             }
             else
             {
-                aux = dist;
+                lastDist = dist;
                 audioSource.volume += rateVolume;
             }
         }
         else if (dist == 0)
         {
-            aux = 0f;
+            lastDist = 0f;
             audioSource.volume = .5f;
         }
     }

@@ -23,7 +23,7 @@ public class WagonControll : MonoBehaviour
     {
         locomotiveCtrl = GetComponentInParent<LocomotiveCtrl>();
         GM = GameManager.instance;
-        InitiateListCabinsList();
+        InitiateCabinsList();
     }
 
     public void StartSystemAtack()
@@ -32,7 +32,7 @@ public class WagonControll : MonoBehaviour
         StartAtack();
     }
 
-    void InitiateListCabinsList()
+    void InitiateCabinsList()
     {
         numOfCabins = transform.childCount;
 
