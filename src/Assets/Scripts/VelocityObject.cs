@@ -7,8 +7,8 @@ public class VelocityObject : MonoBehaviour {
 
     void Start()
     {
-        GameObject speedController = GameObject.FindGameObjectWithTag("GC");
-        speedCtrl = speedController.GetComponent<SpeedController>();
+        GameObject gameControll = GameObject.FindGameObjectWithTag("GC");
+        speedCtrl = gameControll.GetComponent<SpeedController>();
     }
 
     void Disable()
