@@ -56,7 +56,7 @@ public class GameTests : Game
         Assert.False(ui.panelImage.activeInHierarchy);
         Run(2.5f);
         Assert.True(ui.panelMenu.activeSelf);
-        Assert.Equal(220, ui.panelMenu.GetComponent<Image>().color.a);
+        Assert.Equal(220 / 255f, ui.panelMenu.GetComponent<Image>().color.a);
         Assert.False(ui.bannerAdmob.activeSelf);
         Assert.True(ui.panelImage.activeInHierarchy);
         Assert.Equal("Killed an owl", ui.reasonOfDeath.text);

@@ -206,7 +206,7 @@ public class UIManager : MonoBehaviour
 		panelMenu.SetActive (true);
 
 		Image ImgPanel = panelMenu.GetComponent<Image>();
-		colorToFadeTo = new Color (0, 0, 0, 220);
+		colorToFadeTo = new Color (0, 0, 0, 220 / 255F);
 
 		ImgPanel.CrossFadeColor (colorToFadeTo, 1F, true, true);
 
